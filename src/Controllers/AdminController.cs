@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using PelleNex.Models;
+
+
+namespace PelleNex.Controllers
+{
+    public class AdminController : Controller
+    {
+        PelleNexEntities6 dc = new PelleNexEntities6();
+
+        // GET: /Admin/
+        public ActionResult Index()
+        {
+            return View();
+            
+        }
+        public ActionResult Add()
+        {
+                return View();
+        }
+        public ActionResult Update(int id)
+        {
+
+            return View(dc.videos.First(s=>s.video_Id==id));
+        }
+        public ActionResult VideoView()
+        {
+            var videosOder = dc.videos;
+            List<video> video_list = videosOder.ToList();
+            return View(video_list);
+        }
+
+
+
+        public ActionResult Feedback()
+        {
+            var contacts = dc.contacts;
+            List<contact> contacts_list = contacts.ToList();
+            return View(contacts_list);
+        }
+
+        public ActionResult ViewMembers()
+        {
+            var member = dc.contacts;
+            List<contact> contacts_list = member.ToList();
+            return View(contacts_list);
+        }
+        public ActionResult AdminPartialHeader()
+        {
+            return PartialView();
+        }
+        public ActionResult Login()
+        {
+            return View();
+        }
+
+        public ActionResult LogOut()
+        {
+            return RedirectToAction("../Home/index");
+        }
+
+        public ActionResult Delete(int id)
+        {
+            video contest = dc.videos.First(x => x.video_Id == id);
+            dc.videos.Remove(contest);
+            dc.SaveChanges();
+            return RedirectToAction("../Admin/VideoView");
+        }
+
+        public ActionResult Delete1(int id)
+        {
+            contact contestant1 = dc.contacts.First(x => x.contacter_Id == id);
+            dc.contacts.Remove(contestant1);
+            dc.SaveChanges();
+            return RedirectToAction("../Admin/Feedback");
+        }
+
+        [HttpPost]
+        public ActionResult EditOK(int id)
+        {
+            video c = dc.videos.First(x => x.video_Id == id);
+            c.video_name = Request["video_name"];
+            c.video_description = Request["video_description"];
+            c.vid = Request["vid"];      
+            dc.SaveChanges();
+            return RedirectToAction("../Admin/VideoView");
+        }
+
+        [HttpPost]
+        public ActionResult SaveVideo(HttpPostedFileBase file)
+        {
+            string video_name = Request["video_name"];
+            string description = Request["video_description"];
+            string id = Request["video_link"];
+            
+            string video_id ="https://www.youtube.com/embed/" + id;
+
+            var videos = dc.videos;
+            List<video> video_list = videos.ToList();
+
+            video vid = new video();
+            vid.video_Id = 1;
+            vid.admin_id = 1;
+            vid.video_name = video_name;
+            vid.video_description = description;
+            vid.vid = video_id;
+            try
+            {
+           
+                dc.videos.Add(vid);
+                dc.SaveChanges();
+                
+                return RedirectToAction("../Admin/VideoView");
+             
+
+            }
+            catch (Exception e)
+            {
+                return RedirectToAction("../Admin/error");
+            }
+                     
+
+
+        }
+        
+        
+        
+
+    }
+}

@@ -1,0 +1,102 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Web;
+using System.Web.Mvc;
+using PelleNex.Models;
+
+
+namespace PelleNex.Controllers
+{
+    public class HomeController : Controller
+    {
+       PelleNexEntities6 talvolix = new PelleNexEntities6();
+
+        // GET: /Home/
+        public ActionResult Index()
+        {
+            return View();
+        }
+
+        public ActionResult about()
+        {
+            return View();
+        }
+
+
+        public ActionResult blog()
+        {
+            return View();
+        }
+
+        public ActionResult contact()
+        {
+
+            var contacter = talvolix.contacts;
+            List<contact> contacter_list = contacter.ToList();
+            return View(contacter_list);
+
+          
+        }
+
+        public ActionResult SaveContacter()
+        {
+
+            string con_name = Request["con_name"];
+            string e_mail = Request["e_mail"];
+            string subject = Request["subject"];
+            string message = Request["message"];
+            contact con = new contact();
+            con.contacter_Id = 1;
+
+            con.con_name= con_name;
+            con.e_mail = e_mail;
+            con.subject = subject;
+            con.message = message;
+
+            talvolix.contacts.Add(con);
+            talvolix.SaveChanges();
+            return RedirectToAction("contact", "Home");
+        }
+
+        public ActionResult projects()
+        {
+            return View();
+        }
+
+        public ActionResult login()
+        {
+            return View();
+
+        }
+        public ActionResult videos()
+        {
+            var submissions = talvolix.videos;
+                        var videosOder= submissions.OrderBy(c => c.video_name);
+           
+           List<video> video_list = videosOder.ToList();
+            return View(video_list);
+        }
+      
+      
+        public ActionResult signin()
+        {
+            string input_admin_name = Request["username"];
+            string input_password = Request["password"];
+
+            var allAdmins = talvolix.admins.FirstOrDefault(x => (x.admin_name == input_admin_name && x.password == input_password));
+
+            if (allAdmins != null)
+            {
+                Session.Add("username", allAdmins.admin_name.ToString());
+                Session.Add("user_id", allAdmins.admin_Id.ToString());
+                return RedirectToAction("../admin/index", allAdmins);
+            }
+          
+            return RedirectToAction("login");
+
+
+        }
+         
+    }
+}
