@@ -9,13 +9,30 @@ SITE=$T/site PORT=8090 ./run.sh > "$T/log" 2>&1 & P=$!
 for i in $(seq 90); do curl -sfo /dev/null "$U/" && break; sleep 1; done
 
 get() { page=$(curl -sL -b "$T/jar" -c "$T/jar" "$U$@"); }
-check() { # check NAME STRING...: the last page holds each string
-    local name=$1; shift
-    for s; do grep -qF -- "$s" <<< "$page" || { echo "FAIL $name: no '$s'"; fail=$((fail + 1)); return; }; done
-    pass=$((pass + 1))
+ok() { # ok NAME COMMAND...: a pass when the command succeeds
+    if "${@:2}"; then pass=$((pass + 1)); else echo "FAIL $1"; fail=$((fail + 1)); fi
 }
+has() { for s; do grep -qF -- "$s" <<< "$page" || { echo "  no '$s'"; return 1; }; done; }
 
-get /; check home '<h1>PelleNex</h1>' /Home/about /Home/blog /Home/projects /Home/videos /Home/contact /Home/login
+get /; ok home has '<h1>PelleNex</h1>' /Home/about /Home/blog /Home/projects /Home/videos /Home/contact /Home/login
+
+get /Home/about; ok about has '<h1>About</h1>'
+n=0
+for p in /Home/blog /Home/projects; do
+    get $p
+    while IFS='|' read -r href title; do get "$href"; ok "$href" has "<h1>$title</h1>"; n=$((n + 1)); done \
+        < <(grep -o 'href="[^"]*">[^<]*' <<< "$page" | sed 's/href="\(.*\)">/\1|/')
+done
+ok "6 articles and 10 projects linked" [ $n = 16 ]
+
+get /Home/SaveContacter -d con_name=Ann -d e_mail=ann@x.org -d subject=Hi -d message=Hello
+get /Home/SaveContacter -d con_name=Bob -d e_mail=bob@x.org -d subject=Re -d message=Thanks
+ok contact has 'name="con_name"' 'name="e_mail"' 'name="subject"' 'name="message"' 'Ann (ann@x.org): Hi - Hello' 'Bob (bob@x.org): Re - Thanks'
+
+get /Admin/SaveVideo -d video_name=Zeta -d video_description=End -d video_link=z9
+get /Admin/SaveVideo -d video_name=Alpha -d video_description=Start -d video_link=a1
+get /Home/videos
+ok "videos by name" grep -q 'Alpha</h2> *<p>Start</p> *<iframe src="https://www.youtube.com/embed/a1".*Zeta' <<< "$(tr -d '\n' <<< "$page")"
 
 kill $P; wait $P; rm -rf "$T"
 echo "$pass passed, $fail failed"
