@@ -58,9 +58,14 @@ namespace PelleNex.Controllers
             return View();
         }
 
+        public ActionResult error()
+        {
+            return View();
+        }
+
         public ActionResult LogOut()
         {
-            return RedirectToAction("../Home/index");
+            return RedirectToAction("../Home/Index");
         }
 
         public ActionResult Delete(int id)
