@@ -20,6 +20,7 @@ namespace PelleNex
     public class SqliteProviderServices : DbProviderServices
     {
         static readonly DbProviderServices SqlServer = SqlProviderServices.Instance;
+        static readonly DbProviderFactory Sqlite = DbProviderFactories.GetFactory("Mono.Data.Sqlite");
 
         protected override string GetDbProviderManifestToken(DbConnection connection) => "2008";
 
@@ -28,7 +29,7 @@ namespace PelleNex
         protected override DbCommandDefinition CreateDbCommandDefinition(DbProviderManifest manifest, DbCommandTree tree)
         {
             DbCommand source = SqlServer.CreateCommandDefinition(manifest, tree).CreateCommand();
-            DbCommand command = DbProviderFactories.GetFactory("Mono.Data.Sqlite").CreateCommand();
+            DbCommand command = Sqlite.CreateCommand();
             command.CommandText = Regex.Replace(source.CommandText, @"^SELECT TOP \((\d+)\) ([\s\S]*)$", "SELECT $2 LIMIT $1")
                 .Replace("INSERT [", "INSERT INTO [").Replace("DELETE [", "DELETE FROM [").Replace(")\nSELECT", ");\nSELECT")
                 .Replace("@@ROWCOUNT", "changes()").Replace("scope_identity()", "last_insert_rowid()");
