@@ -12,6 +12,12 @@ namespace PelleNex.Controllers
     {
         PelleNexEntities6 dc = new PelleNexEntities6();
 
+        protected override void OnActionExecuting(ActionExecutingContext filterContext)
+        {
+            if (Session["username"] == null && filterContext.ActionDescriptor.ActionName != "Login")
+                filterContext.Result = RedirectToAction("login", "Home");
+        }
+
         // GET: /Admin/
         public ActionResult Index()
         {
@@ -65,9 +71,12 @@ namespace PelleNex.Controllers
 
         public ActionResult LogOut()
         {
+            Session.Clear();
             return RedirectToAction("../Home/Index");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
             video contest = dc.videos.First(x => x.video_Id == id);
@@ -76,6 +85,8 @@ namespace PelleNex.Controllers
             return RedirectToAction("../Admin/VideoView");
         }
 
+        [HttpPost]
+        [ValidateAntiForgeryToken]
         public ActionResult Delete1(int id)
         {
             contact contestant1 = dc.contacts.First(x => x.contacter_Id == id);

@@ -90,7 +90,7 @@ namespace PelleNex.Controllers
             {
                 Session.Add("username", allAdmins.admin_name.ToString());
                 Session.Add("user_id", allAdmins.admin_Id.ToString());
-                return RedirectToAction("../Admin/Index", allAdmins);
+                return RedirectToAction("../Admin/Index");
             }
           
             return RedirectToAction("login");
