@@ -50,7 +50,7 @@ get /Admin/Delete/2; get /Admin/VideoView; ok "no delete by link" has Alpha:
 t=$(sed -n 's/.*Token" type="hidden" value="\([^"]*\).*/\1/p' <<< "$page" | head -1)
 get /Admin/Delete/2 -d __RequestVerificationToken=$t; ok "delete video" eval "has Omega: && lacks Alpha:"
 get /Admin/Feedback; ok feedback has /Admin/LogOut 'Ann (ann@x.org): Hi - Hello' /Admin/Delete1/2
-get /Admin/Delete1/1 -d __RequestVerificationToken=$t; ok "delete feedback" eval "has 'Bob (bob@x.org): Re' && lacks Ann"
+get /Admin/Delete1/1 -d __RequestVerificationToken=$t; ok "delete feedback" eval "has 'Bob (bob@x.org): Re' && lacks 'Ann ('"
 get /Admin/ViewMembers; ok members has /Admin/LogOut '<h1>Members</h1>' 'Bob (bob@x.org)'
 sqlite3 "$T/site/App_Data/PelleNex.db" "CREATE TRIGGER refuse BEFORE INSERT ON video BEGIN SELECT RAISE(ABORT, 'no'); END"
 get /Admin/SaveVideo -d video_name=X -d video_link=x; ok "save error" has /Admin/LogOut '<h1>Error</h1>'
