@@ -10,7 +10,7 @@ namespace PelleNex.Controllers
 {
     public class HomeController : Controller
     {
-       PelleNexEntities6 talvolix = new PelleNexEntities6();
+       PelleNexEntities6 dc = new PelleNexEntities6();
 
         // GET: /Home/
         public ActionResult Index()
@@ -32,7 +32,7 @@ namespace PelleNex.Controllers
         public ActionResult contact()
         {
 
-            var contacter = talvolix.contacts;
+            var contacter = dc.contacts;
             List<contact> contacter_list = contacter.ToList();
             return View(contacter_list);
 
@@ -54,8 +54,8 @@ namespace PelleNex.Controllers
             con.subject = subject;
             con.message = message;
 
-            talvolix.contacts.Add(con);
-            talvolix.SaveChanges();
+            dc.contacts.Add(con);
+            dc.SaveChanges();
             return RedirectToAction("contact", "Home");
         }
 
@@ -71,7 +71,7 @@ namespace PelleNex.Controllers
         }
         public ActionResult videos()
         {
-            var submissions = talvolix.videos;
+            var submissions = dc.videos;
                         var videosOder= submissions.OrderBy(c => c.video_name);
            
            List<video> video_list = videosOder.ToList();
@@ -84,7 +84,7 @@ namespace PelleNex.Controllers
             string input_admin_name = Request["username"];
             string input_password = Request["password"];
 
-            var allAdmins = talvolix.admins.FirstOrDefault(x => (x.admin_name == input_admin_name && x.password == input_password));
+            var allAdmins = dc.admins.FirstOrDefault(x => (x.admin_name == input_admin_name && x.password == input_password));
 
             if (allAdmins != null)
             {
