@@ -79,8 +79,8 @@ namespace PelleNex.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete(int id)
         {
-            video contest = dc.videos.First(x => x.video_Id == id);
-            dc.videos.Remove(contest);
+            video vid = dc.videos.First(x => x.video_Id == id);
+            dc.videos.Remove(vid);
             dc.SaveChanges();
             return RedirectToAction("../Admin/VideoView");
         }
@@ -89,8 +89,8 @@ namespace PelleNex.Controllers
         [ValidateAntiForgeryToken]
         public ActionResult Delete1(int id)
         {
-            contact contestant1 = dc.contacts.First(x => x.contacter_Id == id);
-            dc.contacts.Remove(contestant1);
+            contact con = dc.contacts.First(x => x.contacter_Id == id);
+            dc.contacts.Remove(con);
             dc.SaveChanges();
             return RedirectToAction("../Admin/Feedback");
         }

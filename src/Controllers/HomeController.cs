@@ -84,12 +84,12 @@ namespace PelleNex.Controllers
             string input_admin_name = Request["username"];
             string input_password = Request["password"];
 
-            var allAdmins = dc.admins.FirstOrDefault(x => (x.admin_name == input_admin_name && x.password == input_password));
+            var admin = dc.admins.FirstOrDefault(x => (x.admin_name == input_admin_name && x.password == input_password));
 
-            if (allAdmins != null)
+            if (admin != null)
             {
-                Session.Add("username", allAdmins.admin_name.ToString());
-                Session.Add("user_id", allAdmins.admin_Id.ToString());
+                Session.Add("username", admin.admin_name.ToString());
+                Session.Add("user_id", admin.admin_Id.ToString());
                 return RedirectToAction("../Admin/Index");
             }
           
