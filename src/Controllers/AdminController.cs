@@ -35,25 +35,19 @@ namespace PelleNex.Controllers
         }
         public ActionResult VideoView()
         {
-            var videosOder = dc.videos;
-            List<video> video_list = videosOder.ToList();
-            return View(video_list);
+            return View(dc.videos.ToList());
         }
 
 
 
         public ActionResult Feedback()
         {
-            var contacts = dc.contacts;
-            List<contact> contacts_list = contacts.ToList();
-            return View(contacts_list);
+            return View(dc.contacts.ToList());
         }
 
         public ActionResult ViewMembers()
         {
-            var member = dc.contacts;
-            List<contact> contacts_list = member.ToList();
-            return View(contacts_list);
+            return View(dc.contacts.ToList());
         }
         public ActionResult AdminPartialHeader()
         {
@@ -115,9 +109,6 @@ namespace PelleNex.Controllers
             
             string video_id ="https://www.youtube.com/embed/" + id;
 
-            var videos = dc.videos;
-            List<video> video_list = videos.ToList();
-
             video vid = new video();
             vid.video_Id = 1;
             vid.admin_id = 1;
@@ -134,7 +125,7 @@ namespace PelleNex.Controllers
              
 
             }
-            catch (Exception e)
+            catch (Exception)
             {
                 return RedirectToAction("../Admin/error");
             }

@@ -32,9 +32,7 @@ namespace PelleNex.Controllers
         public ActionResult contact()
         {
 
-            var contacter = dc.contacts;
-            List<contact> contacter_list = contacter.ToList();
-            return View(contacter_list);
+            return View(dc.contacts.ToList());
 
           
         }
@@ -71,11 +69,7 @@ namespace PelleNex.Controllers
         }
         public ActionResult videos()
         {
-            var submissions = dc.videos;
-                        var videosOder= submissions.OrderBy(c => c.video_name);
-           
-           List<video> video_list = videosOder.ToList();
-            return View(video_list);
+            return View(dc.videos.OrderBy(c => c.video_name).ToList());
         }
       
       
